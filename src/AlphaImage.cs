@@ -46,8 +46,9 @@ namespace MSIS
 
         private static IImagingFactory CreateIImagingFactory()
         {
-            return (IImagingFactory)Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid("327ABDA8-072B-11D3-9D7B-0000F81EF32E")));
+            // Without COM activation (Mono) the imaging library's stand-in takes the place of
+            // the class 327ABDA8-072B-11D3-9D7B-0000F81EF32E.
+            return new ImagingFactory();
         }
 
         private static IImage CreateIImageFromFile(string path)
@@ -65,9 +66,10 @@ namespace MSIS
             IImagingFactory factory = CreateIImagingFactory();
 
             IImage image;
-            // The cast only holds when the resource stream is a MemoryStream, and a missing
+            // The resource stream need not be a MemoryStream, so it is copied into one; a missing
             // resource name gives null here.
-            MemoryStream s = (MemoryStream)assembly.GetManifestResourceStream(resourceName);
+            MemoryStream s = new MemoryStream();
+            assembly.GetManifestResourceStream(resourceName).CopyTo(s);
             // GetBuffer returns the stream's whole backing array, which can be longer than the
             // resource, so the real byte count is passed separately as s.Length.
             byte[] data = s.GetBuffer();

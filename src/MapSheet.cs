@@ -157,7 +157,7 @@ namespace MSIS
                 {
                     x = mapImage.Width - Width;
                 }
-                else if (imgX < 0 && mapImage.Width > Width)
+                else if (x < 0 && mapImage.Width > Width)
                 {
                     x = 0;
                 }
@@ -171,7 +171,7 @@ namespace MSIS
                 {
                     y = mapImage.Height - Height;
                 }
-                else if (imgY < 0 && mapImage.Height > Height)
+                else if (y < 0 && mapImage.Height > Height)
                 {
                     y = 0;
                 }

@@ -18,4 +18,16 @@ namespace MSIS
             int cySrc,                       // source height
             BlendFunction blendFunction);    // alpha-blending function
     }
+
+    /// <summary>
+    /// The Win32 BLENDFUNCTION structure that AlphaBlend takes.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct BlendFunction
+    {
+        public byte BlendOp;
+        public byte BlendFlags;
+        public byte SourceConstantAlpha;
+        public byte AlphaFormat;
+    }
 }
