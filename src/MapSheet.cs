@@ -71,6 +71,13 @@ namespace MSIS
             this.Controls.Remove(locationPins[index]);
             locationPins.RemoveAt(index);
 
+            // The line and the selection go with the removed location; the indices behind it move down.
+            if (lineStartIdx == index || lineEndIdx == index) lineStartIdx = lineEndIdx = -1;
+            if (lineStartIdx > index) lineStartIdx--;
+            if (lineEndIdx > index) lineEndIdx--;
+            if (selectedLocationIndex == index) selectedLocationIndex = -1;
+            if (selectedLocationIndex > index) selectedLocationIndex--;
+
             return locations.Remove(location);
         }
 
