@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using OpenNETCF.AppSettings;
 using Xunit;
@@ -76,6 +77,39 @@ namespace MSIS.Tests
             AppSettings.Save("http://127.0.0.1:" + Ui.FreePort() + "/", "");
             Assert.Equal(new[] { ": Unable to log in. Server not available!" }, Ui.Messages(() => LogIn(login, "anna", "tulip")));
             login.Close();
+        }
+
+        [Fact]
+        public void FocusInAFieldEnablesTheSoftKeyboard()
+        {
+            Login login = Start();
+            var inputPanel = (Microsoft.WindowsCE.Forms.InputPanel)typeof(Login).GetField("inputPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
+
+            foreach (string field in new[] { "txtPassword", "txtUsername" })
+            {
+                inputPanel.Enabled = false;
+                Ui.Find<TextBox>(login, field).Focus();
+                Application.DoEvents();
+                Assert.True(inputPanel.Enabled);
+            }
+            login.Close();
+        }
+
+        [Fact]
+        public void ExitApplicationEndsTheProgram()
+        {
+            bool ended = false;
+            var program = new Thread(() =>
+            {
+                var login = new Login();
+                Ui.Answer<Login>(form => Ui.Click(form, "Exit Application"));
+                Application.Run(login);
+                ended = login.IsDisposed;
+            });
+            program.Start();
+
+            Assert.True(program.Join(30000));
+            Assert.True(ended);
         }
     }
 }
