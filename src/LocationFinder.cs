@@ -35,8 +35,6 @@ namespace MSIS
 
                     Location[] locations = ls.FindLocations(txtLocation.Text);
 
-                    Cursor.Current = Cursors.Default;
-
                     if (locations == null || locations.Length == 0)
                     {
                         MessageBox.Show("No location found!", "Info");
