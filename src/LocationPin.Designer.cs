@@ -10,6 +10,7 @@ namespace MSIS
         private AlphaImage _image = null;
         private Point[] coordinateArray;
         private Point oldLocation = new Point(0,0);
+        private Control paintedParent = null;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -25,6 +26,12 @@ namespace MSIS
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
+
+            if ( this.paintedParent != null )
+            {
+                this.paintedParent.Paint -= new PaintEventHandler(Parent_Paint);
+            }
+            this.paintedParent = this.Parent;
 
             if ( this.Parent != null )
             {

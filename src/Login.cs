@@ -43,6 +43,7 @@ namespace MSIS
                 String password = BitConverter.ToString(sha1.ComputeHash(e1.GetBytes(this.txtPassword.Text))).Replace("-", "");
 
                 UserService us = new UserService();
+                userIsAuthenticated = false;
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;

@@ -140,15 +140,19 @@ namespace MSIS
             try
             {
                 WebRequest req = WebRequest.Create(AppSettings.MapUrl + maps[zoomLevel]);
-                WebResponse resp = req.GetResponse();
-                Stream s = resp.GetResponseStream();
-                mapImage = new Bitmap(s);
+                using (WebResponse resp = req.GetResponse())
+                {
+                    Stream s = resp.GetResponseStream();
+                    Image oldImage = mapImage;
+                    mapImage = new Bitmap(s);
+                    if (oldImage != null) oldImage.Dispose();
 
-                s.Close();
-                resp.Close();
+                    s.Close();
+                }
             }
             catch (Exception)
             {
+                Cursor.Current = Cursors.Default;
                 return false;
             }
 
@@ -212,6 +216,8 @@ namespace MSIS
 
         private void ZoomIn()
         {
+            if (selectedLocationIndex == -1) return;
+
             String[] maps = locations[selectedLocationIndex].MapData.mapArray;
 
             if (zoomLevel < maps.Length - 1)
@@ -236,6 +242,8 @@ namespace MSIS
 
         private void ZoomOut()
         {
+            if (selectedLocationIndex == -1) return;
+
             if (zoomLevel > 0)
             {
                 zoomLevel--;
@@ -349,6 +357,8 @@ namespace MSIS
 
         private void PanImage_MouseUp(Object Sender, MouseEventArgs e)
         {
+            if (mapImage == null) return;
+
             if (this.Height > mapImage.Height)
             {
                 imgY = oldImgY = 0;
@@ -402,6 +412,8 @@ namespace MSIS
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            if (mapImage == null) return;
+
             if (this.Height > mapImage.Height)
             {
                 yOffset = this.Height/2 - mapImage.Height/2;
@@ -413,7 +425,10 @@ namespace MSIS
 
             Rectangle imageRectangle = new Rectangle(ClientRectangle.X, ClientRectangle.Y + yOffset, ClientRectangle.Width, ClientRectangle.Height);
 
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), ClientRectangle);
+            using (SolidBrush white = new SolidBrush(Color.White))
+            {
+                e.Graphics.FillRectangle(white, ClientRectangle);
+            }
 
             e.Graphics.DrawImage(mapImage, imageRectangle, new Rectangle(imgX, imgY, Width, Height), GraphicsUnit.Pixel);
 
@@ -431,7 +446,10 @@ namespace MSIS
             {
                 Rectangle b = locationPins[selectedLocationIndex].Bounds;
                 Rectangle selector = new Rectangle(b.X - b.Width, b.Y - b.Height - 7 + yOffset, b.Height + 10, b.Height + 10);
-                e.Graphics.DrawEllipse(new Pen(Color.Yellow,4), selector);
+                using (Pen yellow = new Pen(Color.Yellow,4))
+                {
+                    e.Graphics.DrawEllipse(yellow, selector);
+                }
             }
 
             if (lineStartIdx != lineEndIdx)
@@ -444,7 +462,10 @@ namespace MSIS
                     Point p1 = start.Location;
                     Point p2 = end.Location;
 
-                    e.Graphics.DrawLine(new Pen(Color.Yellow,4), p1.X, p1.Y, p2.X, p2.Y);
+                    using (Pen yellow = new Pen(Color.Yellow,4))
+                    {
+                        e.Graphics.DrawLine(yellow, p1.X, p1.Y, p2.X, p2.Y);
+                    }
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace MSIS.Tests
         }
 
         [Fact]
-        public void RightPasswordOpensMainAndLogOutBringsLoginBackCleared()
+        public void RightPasswordOpensMainAndLogOutBringsLoginBackClearedForTheNextUser()
         {
             Login login = Start();
             string shown = null;
@@ -52,6 +52,13 @@ namespace MSIS.Tests
             Assert.Equal("Logged in as Anna Berg", shown);
             Assert.Equal("", Ui.Find<TextBox>(login, "txtUsername").Text);
             Assert.Equal("", Ui.Find<TextBox>(login, "txtPassword").Text);
+
+            bool reopened = false;
+            using (Ui.Answer<Main>(main => { reopened = true; main.Close(); }))
+            {
+                Assert.Equal(new[] { "Warning: Wrong username or password!" }, Ui.Messages(() => LogIn(login, "anna", "maple")));
+            }
+            Assert.False(reopened);
             login.Close();
         }
 

@@ -34,7 +34,9 @@ namespace MSIS.Tests
             Ui.Find<Button>(main, "btnFind").PerformClick();
         }).ToArray();
 
-        private string[] Tap(int x, int y) => Ui.Messages(() =>
+        private string[] Tap(int x, int y) => Tap(sheet, x, y);
+
+        private static string[] Tap(MapSheet sheet, int x, int y) => Ui.Messages(() =>
         {
             Ui.Mouse(sheet, "Down", x, y);
             Ui.Mouse(sheet, "Up", x, y);
@@ -135,10 +137,23 @@ namespace MSIS.Tests
             Assert.Equal(new[] { new Point(50, 60) }, Pins());
             Assert.False(IsYellow(Ui.Render(sheet), 110, 85));
 
+            Tap(10, 10);
+            Assert.True(sheet.RemoveLocation(found[0]));
+            Assert.Empty(Tap(40, 10));
+
             sheet.ClearLocations();
             Assert.Equal(0, sheet.NumberOfLocations);
             Assert.Empty(Pins());
             Ui.Render(sheet);
+            Assert.Empty(Tap(10, 10));
+        }
+
+        [Fact]
+        public void ASheetWithNoMapYetPaintsAndTakesTaps()
+        {
+            var empty = new MapSheet(null);
+            Ui.Render(empty);
+            Assert.Empty(Tap(empty, 100, 50));
         }
     }
 }

@@ -25,7 +25,7 @@ namespace MSIS.Tests
 
         public static void Click(Form form, string menuItem) => form.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == menuItem).PerformClick();
 
-        public static void Answer<T>(Action<T> act) where T : Form
+        public static System.Windows.Forms.Timer Answer<T>(Action<T> act) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
@@ -38,6 +38,7 @@ namespace MSIS.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Runs act, closing each message box that it shows; gives them as "caption: text".</summary>
@@ -54,8 +55,14 @@ namespace MSIS.Tests
                 }
             };
             timer.Start();
-            act();
-            timer.Dispose();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return messages;
         }
 
