@@ -334,7 +334,7 @@ namespace MSIS
 
                 for (int i = 0; i < locationPins.Count; i++)
                 {
-                    LocationPin pin = (LocationPin)locationPins[i];
+                    LocationPin pin = locationPins[i];
 
                     if (pin.Enabled)
                     {
