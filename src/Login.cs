@@ -39,8 +39,7 @@ namespace MSIS
 
                 String username = this.txtUsername.Text;
                 System.Security.Cryptography.SHA1 sha1 = new SHA1CryptoServiceProvider();
-                System.Text.Encoding e1 = System.Text.Encoding.Default;
-                String password = BitConverter.ToString(sha1.ComputeHash(e1.GetBytes(this.txtPassword.Text))).Replace("-", "");
+                String password = BitConverter.ToString(sha1.ComputeHash(System.Text.Encoding.Default.GetBytes(this.txtPassword.Text))).Replace("-", "");
 
                 UserService us = new UserService();
                 userIsAuthenticated = false;
