@@ -80,12 +80,12 @@ namespace MSIS
 
         public void Draw(System.Drawing.Graphics surface, System.Drawing.Rectangle destination)
         {
-            IntPtr g = surface.GetHdc();
+            IntPtr hdc = surface.GetHdc();
 
-            _image.Draw(g, ref destination, IntPtr.Zero);
+            _image.Draw(hdc, ref destination, IntPtr.Zero);
 
             // The device context must be released before the Graphics object is used again.
-            surface.ReleaseHdc(g);
+            surface.ReleaseHdc(hdc);
         }
 
         public System.Drawing.Size Size
